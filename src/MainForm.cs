@@ -47,7 +47,7 @@ public partial class MainForm : GraphiteForm
     internal MainForm(ConfigurationStore? store)
     {
         InitializeComponent();
-        string fullPath = Environment.ProcessPath ?? Application.ExecutablePath;
+        string fullPath = Application.ExecutablePath;
         string folder = Path.GetDirectoryName(fullPath)!;
         configuration = store ?? new(Path.Combine(folder, "Configuration.json"));
         MaximumSize = Size.Empty;
@@ -758,7 +758,7 @@ public partial class MainForm : GraphiteForm
             Point point = PointToClient(new Point(unchecked((short)position), unchecked((short)(position >> 16))));
             // The grip is 7 pixels at 96 DPI and scales with DeviceDpi. For example, it is 11
             // pixels at 144 DPI.
-            int grip = (int)Math.Round(7 * DeviceDpi / 96.0);
+            int grip = (int)Math.Round(7 * DeviceDpi / 96.0, MidpointRounding.AwayFromZero);
             bool onLeft = point.X < grip, onRight = point.X >= Width - grip, onTop = point.Y < grip, onBottom = point.Y >= Height - grip;
             m.Result = onLeft && onTop ? (IntPtr)13
                 : onRight && onTop ? (IntPtr)14

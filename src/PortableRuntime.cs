@@ -59,9 +59,12 @@ internal static class PortableRuntime
                     if (entry.Name.Length == 0) Directory.CreateDirectory(destination);
                     else { Directory.CreateDirectory(Path.GetDirectoryName(destination)!); using Stream input = entry.Open(); using FileStream output = new(destination, FileMode.CreateNew, FileAccess.Write, FileShare.None); byte[] buffer = new byte[128 * 1024]; int read; while ((read = input.Read(buffer, 0, buffer.Length)) > 0) { token.ThrowIfCancellationRequested(); output.Write(buffer, 0, read); } if (++i % 12 == 0) progress?.Report($"Extracting WebView2… {i} / {manifest.Files.Length}"); }
                 }
-                DirectoryInfo info = new(temp); DirectorySecurity acl = info.GetAccessControl();
                 // Read and execute access is granted to the two well-known AppContainer package
-                // SIDs, inherited by everything below.
+                // SIDs, inherited by everything below. AppContainers exist only on Windows, and
+                // elsewhere (Mono) reading the folder's ACL is not supported.
+                if (OperatingSystem.IsWindows())
+                {
+                DirectoryInfo info = new(temp); DirectorySecurity acl = info.GetAccessControl();
                 foreach (string sid in new[] { "S-1-15-2-1", "S-1-15-2-2" })
                 {
                     SecurityIdentifier identifier = new(sid);
@@ -74,6 +77,7 @@ internal static class PortableRuntime
                     ));
                 }
                 info.SetAccessControl(acl);
+                }
                 // The marker holds the hash and is written last, so a folder without it counts as
                 // incomplete.
                 File.WriteAllText(Path.Combine(temp, ".complete"), manifest.Sha256, new UTF8Encoding(true));

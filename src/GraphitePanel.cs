@@ -1,0 +1,9 @@
+namespace YTPlayer;
+
+public class GraphitePanel : Panel
+{
+    public GraphitePanel()
+    {
+        DoubleBuffered = true;
+    }
+}

@@ -1,0 +1,9 @@
+namespace YTPlayer;
+
+public class GraphiteTableLayoutPanel : TableLayoutPanel
+{
+    public GraphiteTableLayoutPanel()
+    {
+        DoubleBuffered = true;
+    }
+}
