@@ -152,7 +152,7 @@ public partial class UrlManagerForm
         AddBt.Location = new Point(4, 4);
         AddBt.Margin = new Padding(4);
         AddBt.Name = "AddBt";
-        AddBt.Size = new Size(116, 42);
+        AddBt.Size = new Size(110, 42);
         AddBt.TabIndex = 0;
         AddBt.Text = "Add";
         AddBt.Click += AddBt_Click;
@@ -160,10 +160,10 @@ public partial class UrlManagerForm
         // SaveBt
         // 
         SaveBt.Enabled = false;
-        SaveBt.Location = new Point(128, 4);
+        SaveBt.Location = new Point(122, 4);
         SaveBt.Margin = new Padding(4);
         SaveBt.Name = "SaveBt";
-        SaveBt.Size = new Size(116, 42);
+        SaveBt.Size = new Size(110, 42);
         SaveBt.TabIndex = 1;
         SaveBt.Text = "Save";
         SaveBt.Click += SaveBt_Click;
@@ -171,10 +171,10 @@ public partial class UrlManagerForm
         // RemoveBt
         // 
         RemoveBt.Enabled = false;
-        RemoveBt.Location = new Point(252, 4);
+        RemoveBt.Location = new Point(240, 4);
         RemoveBt.Margin = new Padding(4);
         RemoveBt.Name = "RemoveBt";
-        RemoveBt.Size = new Size(116, 42);
+        RemoveBt.Size = new Size(110, 42);
         RemoveBt.TabIndex = 2;
         RemoveBt.Text = "Remove";
         RemoveBt.Click += RemoveBt_Click;
