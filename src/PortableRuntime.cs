@@ -64,19 +64,19 @@ internal static class PortableRuntime
                 // elsewhere (Mono) reading the folder's ACL is not supported.
                 if (OperatingSystem.IsWindows())
                 {
-                DirectoryInfo info = new(temp); DirectorySecurity acl = info.GetAccessControl();
-                foreach (string sid in new[] { "S-1-15-2-1", "S-1-15-2-2" })
-                {
-                    SecurityIdentifier identifier = new(sid);
-                    acl.AddAccessRule(new FileSystemAccessRule(
-                        identifier,
-                        FileSystemRights.ReadAndExecute,
-                        InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
-                        PropagationFlags.None,
-                        AccessControlType.Allow
-                    ));
-                }
-                info.SetAccessControl(acl);
+                    DirectoryInfo info = new(temp); DirectorySecurity acl = info.GetAccessControl();
+                    foreach (string sid in new[] { "S-1-15-2-1", "S-1-15-2-2" })
+                    {
+                        SecurityIdentifier identifier = new(sid);
+                        acl.AddAccessRule(new FileSystemAccessRule(
+                            identifier,
+                            FileSystemRights.ReadAndExecute,
+                            InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
+                            PropagationFlags.None,
+                            AccessControlType.Allow
+                        ));
+                    }
+                    info.SetAccessControl(acl);
                 }
                 // The marker holds the hash and is written last, so a folder without it counts as
                 // incomplete.

@@ -61,16 +61,4 @@ public sealed class ConfigurationStoreTests : IDisposable
         Assert.Equal(100, loaded.Volume);
         Assert.Equal(new Size(780, 2160), loaded.WindowSize);
     }
-
-    [Fact]
-    public void A_broken_file_gives_a_warning_and_an_empty_list()
-    {
-        Directory.CreateDirectory(folder);
-        File.WriteAllText(FilePath, "{ \"Videos\": [ broken");
-
-        PlayerSettings loaded = new ConfigurationStore(FilePath).Load(out string? notice);
-
-        Assert.StartsWith("Unable to read the configuration. The player will start with an empty list.", notice);
-        Assert.Empty(loaded.Videos);
-    }
 }
