@@ -44,7 +44,7 @@ internal sealed class ConfigurationStore
     internal void Save(PlayerSettings settings, out string? notice)
     {
         notice = null;
-        var normalized = Normalize(settings, out _);
+        var normalized = Normalize(settings, out notice);
         WriteAtomic(normalized);
     }
 
