@@ -29,10 +29,12 @@ public class WebView2 : Control, ISupportInitialize
         set => CoreWebView2.Navigate(value.AbsoluteUri);
     }
 
-    public Task EnsureCoreWebView2Async(CoreWebView2Environment environment)
+    // Finishes through the UI thread's queue, as the real control does, so reports posted before it
+    // run first.
+    public async Task EnsureCoreWebView2Async(CoreWebView2Environment environment)
     {
+        await Task.Yield();
         CoreWebView2 ??= new CoreWebView2();
-        return Task.CompletedTask;
     }
 
     void ISupportInitialize.BeginInit()
