@@ -586,18 +586,17 @@ public partial class MainForm : GraphiteForm
             Size clientSize = VideoHost.ClientSize;
             if (clientSize.Width <= 0 || clientSize.Height <= 0) break;
 
-            var current = (Width: Width, Height: Height);
-            int nonVideoHeight = current.Height - clientSize.Height;
+            int nonVideoHeight = Height - clientSize.Height;
             // For example, a host 1150 pixels wide wants round(1150 * 9 / 16) = 647 pixels of
             // video height.
             int desiredVideoHeight = (int)Math.Round(clientSize.Width * 9.0 / 16.0);
             int maximumVideoHeight = Math.Max(1, workingArea.Height - nonVideoHeight);
             // If that height does not fit on the screen, the window narrows so the video width
             // becomes floor(maximumVideoHeight * 16 / 9). For example, 400 rows allow 711 columns.
-            if (desiredVideoHeight > maximumVideoHeight && current.Width > MinimumSize.Width)
+            if (desiredVideoHeight > maximumVideoHeight && Width > MinimumSize.Width)
             {
                 int narrowerWidth = (int)Math.Floor(maximumVideoHeight * 16.0 / 9.0);
-                Width = Math.Max(MinimumSize.Width, current.Width - clientSize.Width + narrowerWidth);
+                Width = Math.Max(MinimumSize.Width, Width - clientSize.Width + narrowerWidth);
                 continue;
             }
 
