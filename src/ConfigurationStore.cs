@@ -43,7 +43,6 @@ internal sealed class ConfigurationStore
 
     internal void Save(PlayerSettings settings, out string? notice)
     {
-        notice = null;
         var normalized = Normalize(settings, out notice);
         WriteAtomic(normalized);
     }
