@@ -39,8 +39,7 @@ internal static class PortableRuntime
             // previous holder finished.
             if (IsComplete(target, manifest)) return target;
             using Stream zipStream = OpenResource("YTPlayer.Runtime.zip");
-            byte[] h = SHA256.HashData(zipStream);
-            if (!Convert.ToHexString(h).Equals(manifest.Sha256, StringComparison.OrdinalIgnoreCase)) throw new InvalidDataException("The bundled runtime failed SHA-256 verification.");
+            if (!Convert.ToHexString(SHA256.HashData(zipStream)).Equals(manifest.Sha256, StringComparison.OrdinalIgnoreCase)) throw new InvalidDataException("The bundled runtime failed SHA-256 verification.");
             // Hashing read the stream to its end; the archive must read from the start.
             zipStream.Position = 0;
             // Extraction goes to a unique temporary folder, so the target only ever appears whole
