@@ -17,7 +17,7 @@ internal static class Program
         // before any window is shown.
         SetCurrentProcessExplicitAppUserModelID("com.evlevio.ytplayer");
         ApplicationConfiguration.Initialize();
-        Application.ThreadException += (_, exception) => GraphiteMessageDialog.ShowMessage(Form.ActiveForm, "Unable to complete the operation.\r\n" + exception.Exception.Message, MessageBoxIcon.Error, false);
+        Application.ThreadException += (_, args) => GraphiteMessageDialog.ShowMessage(Form.ActiveForm, "Unable to complete the operation.\r\n" + args.Exception.Message, MessageBoxIcon.Error, false);
         Application.Run(new MainForm());
     }
 }
